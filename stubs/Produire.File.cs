@@ -1,0 +1,4 @@
+// Stand-in for Produire.File, a library of the script runtime, which no registry serves.
+using System.Reflection;
+
+[assembly: AssemblyVersion("1.0.0.0")]
