@@ -13,9 +13,9 @@ partial class MainClass
 	public static Dictionary<string, Assembly> list = new Dictionary<string, Assembly>();
 	static ResourceManager rm=new ResourceManager("MakePlayList.PApplication",typeof(MainClass).Assembly);
 	
-	static private Assembly Resolve(object a, ResolveEventArgs b) {
+	static private Assembly Resolve(object sender, ResolveEventArgs args) {
 
-		string nm = b.Name;
+		string nm = args.Name;
 		if (!list.ContainsKey(nm)) {
 
 			// Marks the name before loading so a nested resolve for the same name returns null
