@@ -51,7 +51,6 @@ partial class MainClass
 		mload.LoadAsStandard(list["Produire.WinControl, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"], "Produire.WinControl.dll");
 		mload.LoadAsStandard(list["Produire.File, Version=1.0.0.0, Culture=neutral, PublicKeyToken=cdfd51753ea89a11"], "Produire.File.dll");
 
-		Assembly entryAsm = Assembly.GetEntryAssembly();
 
 
 
@@ -70,7 +69,7 @@ partial class MainClass
 		se.LoadAppResource("MakePlayList.PApplication");
 
 
-		ProduireFile file = ProduireFile.Load(entryAsm, "MakePlayList", "MakePlayList.rdrx");
+		ProduireFile file = ProduireFile.Load(Assembly.GetEntryAssembly(), "MakePlayList", "MakePlayList.rdrx");
 
 
 			
@@ -119,8 +118,7 @@ partial class MainClass
 		RuntimeHelper.InitApp();
 
 		
-		MainClass mc = new MainClass();
-		mc.RunCode(pstrArgArray);
+		new MainClass().RunCode(pstrArgArray);
 			
 	}
 }
